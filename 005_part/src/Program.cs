@@ -1,0 +1,78 @@
+using System;
+
+class Program
+{
+    /// <summary>
+    /// Reads an age until int.TryParse succeeds, then a customer type; any whole number ends the
+    /// loop, including 0, negatives and values above 120.
+    /// </summary>
+    static void Main(string[] args)
+    {
+        int age;
+        bool ageParsed = false;
+
+        do
+        {
+            Console.WriteLine("Enter your age: ");
+            string ageString = Console.ReadLine();
+
+            // TryParse also rejects null, which ReadLine returns at end of input, so the loop then
+            // repeats without end.
+            if (int.TryParse(ageString, out age))
+            {
+                ageParsed = true;
+                Console.WriteLine($"You entered: {age}");
+            }
+            else
+            {
+                Console.WriteLine("Invalid entry. Please enter a valid number between 1 and 120.");
+            }
+        } while (!ageParsed);
+
+        int myInt = age;
+
+        // Ages 0, negatives and 120 or more all reach the final else.
+        if (myInt > 0 && myInt < 18)
+        {
+            Console.WriteLine("You can not vote, drink or retire");
+        }
+        else if (myInt >= 18 && myInt < 21)
+        {
+            Console.WriteLine("You can vote, but not drink or retire");
+        }
+        else if (myInt >= 21 && myInt < 65)
+        {
+            Console.WriteLine("You can vote and drink but not retire");
+        }
+        else if (myInt >= 65 && myInt < 120)
+        {
+            Console.WriteLine("You can vote, drink and   retire");
+        }
+        else
+        {
+            Console.WriteLine("Invalid entry");
+        }
+
+        Console.WriteLine("Enter customer type (C,R,W): ");
+        string customer = Console.ReadLine();
+        Console.WriteLine("You entered: " + customer);
+
+        string myCustomerType = customer;
+        // Matching is case-sensitive: "c" or " C" falls to default.
+        switch (myCustomerType)
+        {
+            case "C":
+                Console.WriteLine("Customer");
+                break;
+            case "R":
+                Console.WriteLine("Retailer");
+                break;
+            case "W":
+                Console.WriteLine("Wholesaler");
+                break;
+            default:
+                Console.WriteLine("No Customer Type Defined");
+                break;
+        }
+    }
+}

@@ -14,7 +14,7 @@ namespace UnitTests
         /// </summary>
         protected static IWCFConnection _proxy = null;
         
-        [TestFixtureSetUp]
+        [OneTimeSetUp]
         public void Setup()
         {
             _proxy = WCFConnection.GetClientProxy();
@@ -23,7 +23,7 @@ namespace UnitTests
             Assert.NotNull(_proxy, "Unable to get WCF channel. Tests cannot be run. Make sure only 1 instance of your application is running.");
         }
 
-        [TestFixtureTearDown]
+        [OneTimeTearDown]
         public void TearDown()
         {
             try
@@ -31,7 +31,7 @@ namespace UnitTests
                 if (_proxy != null)
                 {
                     ((IClientChannel)_proxy).Close();
-                    _proxy.Dispose();
+                    ((IDisposable)_proxy).Dispose();
                 }
             }
             catch
@@ -44,6 +44,30 @@ namespace UnitTests
             }
 
             
+        }
+
+        [Test]
+        public void TEST_Create_Contact()
+        {
+            RunTest(_proxy.TEST_Create_Contact);
+        }
+
+        [Test]
+        public void TEST_Delete_Contact()
+        {
+            RunTest(_proxy.TEST_Delete_Contact);
+        }
+
+        [Test]
+        public void TEST_Modify_Contact()
+        {
+            RunTest(_proxy.TEST_Modify_Contact);
+        }
+
+        [Test]
+        public void TEST_Save_Contacts()
+        {
+            RunTest(_proxy.TEST_Save_Contacts);
         }
 
         public delegate void TestInvoker();
@@ -67,7 +91,7 @@ namespace UnitTests
                     if (_proxy != null)
                     {
                         ((IClientChannel)_proxy).Close();
-                        _proxy.Dispose();
+                        ((IDisposable)_proxy).Dispose();
                     }
                 }
                 catch

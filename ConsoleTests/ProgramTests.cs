@@ -40,15 +40,15 @@ public class ProgramTests
     }
 
     [Test]
-    public void DateTime_Prints_Date_61_Days_Ahead_The_31_Day_Span_And_A_Long_Date()
+    public void DateTime_Prints_Date_60_Days_Ahead_The_30_Day_Span_And_A_Long_Date()
     {
-        DateTime before = DateTime.Now.AddDays(61).AddSeconds(-1);
+        DateTime before = DateTime.Now.AddDays(60).AddSeconds(-1);
         string[] lines = Lines(Run("001_part").Output);
-        DateTime after = DateTime.Now.AddDays(61);
+        DateTime after = DateTime.Now.AddDays(60);
 
         DateTime sixtyDay = DateTime.Parse(lines[1], CultureInfo.CurrentCulture);
         Assert.That(sixtyDay, Is.InRange(before, after));
-        Assert.AreEqual("31.00:00:00", lines[2]);
+        Assert.AreEqual("30.00:00:00", lines[2]);
         Assert.AreEqual(new DateTime(2015, 3, 21).ToLongDateString(), lines[3]);
     }
 

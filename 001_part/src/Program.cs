@@ -4,13 +4,13 @@ Console.WriteLine("### Chapter 9 DateTime Class ###");
 // Two given dates
 DateTime myDate = DateTime.Now;
 DateTime thirtyDay = myDate.AddDays(30);
-DateTime sixtyDay = myDate.AddDays(61);
+DateTime sixtyDay = myDate.AddDays(60);
 
 Console.WriteLine(sixtyDay);
 
 // Difference in dates
 TimeSpan difference = sixtyDay - thirtyDay;
-// Both dates come from the same moment, so the span is exactly 31 days, printed as 31.00:00:00
+// Both dates come from the same moment, so the span is exactly 30 days, printed as 30.00:00:00
 // under the default culture.
 Console.WriteLine(difference);
 
@@ -23,4 +23,4 @@ int year = 2015;
 DateTime myDateNew = new DateTime(year, month, day);
 Console.WriteLine(myDateNew.ToLongDateString());
 
-String shortDateString = String.Format("{0:D}", myDateNew);
+String shortDateString = String.Format("{0:d}", myDateNew);

@@ -4,7 +4,7 @@ class Program
 {
     /// <summary>
     /// Reads an age until int.TryParse succeeds, then a customer type; any whole number ends the
-    /// loop, including 0, negatives and values above 120.
+    /// loop, including 0, negatives and values above 120, and the end of input ends the program.
     /// </summary>
     static void Main(string[] args)
     {
@@ -16,8 +16,10 @@ class Program
             Console.WriteLine("Enter your age: ");
             string ageString = Console.ReadLine();
 
-            // TryParse also rejects null, which ReadLine returns at end of input, so the loop then
-            // repeats without end.
+            // ReadLine returns null at end of input, where no age will come.
+            if (ageString == null)
+                return;
+
             if (int.TryParse(ageString, out age))
             {
                 ageParsed = true;

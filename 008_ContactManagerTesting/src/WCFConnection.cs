@@ -66,9 +66,10 @@ namespace ContactManager.Testing
 
         private void RunTest(MethodInvoker method)
         {
-            // Setting a thread name twice throws; this works only if each call arrives on a thread
-            // without a name.
-            System.Threading.Thread.CurrentThread.Name = "UITestThread";
+            // Setting a thread name twice throws, and a pooled thread may keep the name an earlier
+            // call gave it.
+            if (System.Threading.Thread.CurrentThread.Name == null)
+                System.Threading.Thread.CurrentThread.Name = "UITestThread";
 
             try
             {

@@ -1,5 +1,6 @@
 using NUnit.Framework;
 using System;
+using System.Threading;
 
 using ContactManager.Testing;
 using System.ServiceModel;
@@ -70,6 +71,39 @@ namespace UnitTests
             RunTest(_proxy.TEST_Save_Contacts);
         }
 
+        [Test]
+        public void A_Failed_Test_Leaves_A_Channel_For_The_Next()
+        {
+            Assert.Throws<Exception>(() => RunTest(() => { throw new FaultException("Failed on purpose"); }));
+            RunTest(_proxy.TEST_Create_Contact);
+
+            Assert.Throws<CommunicationException>(() => RunTest(() => { throw new CommunicationException("Lost on purpose"); }));
+            RunTest(_proxy.TEST_Create_Contact);
+        }
+
+        [Test]
+        public void A_Test_On_A_Thread_Named_Before_Reports_Its_Own_Failure()
+        {
+            // In this process no ContactManager form is open, so the test itself fails.
+            Exception thrown = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    new WCFConnection().TEST_Save_Contacts();
+                }
+                catch (Exception ex)
+                {
+                    thrown = ex;
+                }
+            });
+            thread.Name = "Named by an earlier call";
+            thread.Start();
+            thread.Join();
+
+            Assert.IsInstanceOf<FaultException>(thrown);
+        }
+
         public delegate void TestInvoker();
 
         protected void RunTest(TestInvoker testToRun)
@@ -100,17 +134,17 @@ namespace UnitTests
                 }
                 finally
                 {
-                    // Nulling the field here means every later test in this fixture sees no
-                    // channel, and TearDown then skips closing it.
-                    _proxy = null;
+                    // A new channel for the later tests in this fixture.
+                    _proxy = WCFConnection.GetClientProxy();
                 }
                 
             }
             catch (Exception ex)
             {
-                // The channel is dropped without being closed, and the original exception is
-                // rethrown as it was caught.
-                _proxy = null;
+                // The channel may be faulted, so it is aborted and replaced, and the original
+                // exception is rethrown as it was caught.
+                ((IClientChannel)_proxy).Abort();
+                _proxy = WCFConnection.GetClientProxy();
                 exThrown = ex;
             }
 

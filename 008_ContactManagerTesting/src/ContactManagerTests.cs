@@ -102,10 +102,9 @@ namespace ContactManager.Testing
             form.Testing.DeleteButton_PerformClick();
 
             System.Diagnostics.Trace.WriteLine("Press the OK button on the warning message box");
-            const string ApplicationAutomationId = "ContactManagerForm";
             // The message box is looked for under the main window by its title, waiting up to 60
             // s.
-            UIAutomationMessageBox.ClickButton("Delete Item", DialogResult.OK, 60000, ApplicationAutomationId);
+            UIAutomationMessageBox.ClickButton("Delete Item", DialogResult.OK, UIAutomationExtensions.DEFAULT_TIMEOUT, UIAutomationExtensions.ApplicationAutomationId);
 
             System.Diagnostics.Trace.WriteLine("Loop on the GetContactById until the contact is removed from the data store");
             // Deletion may finish after the click returns, so the store is polled for up to the
@@ -127,9 +126,8 @@ namespace ContactManager.Testing
             form.Testing.SaveMenuItem_PerformClick();
 
             System.Diagnostics.Trace.WriteLine("Press the Save As button after entering a file name to save");
-            const string ApplicationAutomationId = "ContactManagerForm";
             // Only drives the dialog; nothing here checks the written file.
-            UIAutomationSaveFileDialog.SaveFile("SampleAppTest.txt", "Save As", ApplicationAutomationId);
+            UIAutomationSaveFileDialog.SaveFile("SampleAppTest.txt", "Save As", UIAutomationExtensions.ApplicationAutomationId);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace ContactManager.Testing
 {
     public class UIAutomationMessageBox
     {
-        public static void ClickButton(string[] windowNames, DialogResult button, int timeout = 60000, string windowAutomationId = "ContactManagerForm")
+        public static void ClickButton(string[] windowNames, DialogResult button, int timeout = UIAutomationExtensions.DEFAULT_TIMEOUT, string windowAutomationId = UIAutomationExtensions.ApplicationAutomationId)
         {
             var window = FindWindow(windowNames, timeout, windowAutomationId);
     
@@ -23,17 +23,17 @@ namespace ContactManager.Testing
             window.ClickButton(buttonAutomationId);
         }
 
-        public static void ClickButton(string windowName, DialogResult button, int timeout = 60000, string windowAutomationId = "ContactManagerForm")
+        public static void ClickButton(string windowName, DialogResult button, int timeout = UIAutomationExtensions.DEFAULT_TIMEOUT, string windowAutomationId = UIAutomationExtensions.ApplicationAutomationId)
         {
             ClickButton(new string[] { windowName }, button, timeout, windowAutomationId);
         }
 
-        public static AutomationElement FindWindow(string windowName, int timeout = 60000, string windowAutomationId = "ContactManagerForm")
+        public static AutomationElement FindWindow(string windowName, int timeout = UIAutomationExtensions.DEFAULT_TIMEOUT, string windowAutomationId = UIAutomationExtensions.ApplicationAutomationId)
         {
             return FindWindow(new string[] { windowName }, timeout, windowAutomationId);
         }
 
-        public static AutomationElement FindWindow(string[] windowNames, int timeout = 60000, string windowAutomationId = "ContactManagerForm")
+        public static AutomationElement FindWindow(string[] windowNames, int timeout = UIAutomationExtensions.DEFAULT_TIMEOUT, string windowAutomationId = UIAutomationExtensions.ApplicationAutomationId)
         {
             AutomationElement window = null;
 

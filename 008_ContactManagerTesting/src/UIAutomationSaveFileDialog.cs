@@ -16,24 +16,23 @@ namespace ContactManager.Testing
         /// </summary>
         private const string FileNameEditControlAutomationId = "1001";
 
-        public static void SaveFile(string fileName, string windowName, string applicationAutomationId = "ContactManagerForm")
+        public static void SaveFile(string fileName, string windowName, string applicationAutomationId = UIAutomationExtensions.ApplicationAutomationId)
         {
-            var doc = AutomationElement.RootElement.FindWindow(applicationAutomationId);
-            var file = doc.FindWindowByName(windowName);
+            var applicationWindow = AutomationElement.RootElement.FindWindow(applicationAutomationId);
+            var saveAsDialog = applicationWindow.FindWindowByName(windowName);
 
             //WE have to poll for the window to be displayed as this occurs on another thread
-            const int TIMEOUT = 60000;
             // Polls every 100 ms for up to 60 s after the first lookup, on top of the retries
             // inside FindWindowByName.
-            for (int i = 0; (file == null) && ((i * 100) < TIMEOUT); i++)
+            for (int i = 0; (saveAsDialog == null) && ((i * UIAutomationExtensions.SLEEP_TIME) < UIAutomationExtensions.DEFAULT_TIMEOUT); i++)
             {
-                Thread.Sleep(100);
-                file = doc.FindWindowByName(windowName);
+                Thread.Sleep(UIAutomationExtensions.SLEEP_TIME);
+                saveAsDialog = applicationWindow.FindWindowByName(windowName);
             }
-            Assert.NotNull(file, "Unable to find the form: " + windowName);
+            Assert.NotNull(saveAsDialog, "Unable to find the form: " + windowName);
 
             //Okay - we have to find both the file edit location AND the Ok button for this particular Save As dialog box
-            var fileNameEdit = file.FindFirst(ControlType.Edit, FileNameEditControlAutomationId);
+            var fileNameEdit = saveAsDialog.FindFirst(ControlType.Edit, FileNameEditControlAutomationId);
             Assert.NotNull(fileNameEdit, "Unable to access Automation Element - the way you start the application can cause this to happen.");
             // Typing through the value pattern sets the whole text at once rather than sending
             // keys.
@@ -41,7 +40,7 @@ namespace ContactManager.Testing
             valuePattern.SetValue(fileName);
 
             //Now the code must find the right button to click:
-            file.ClickButton(((int)DialogResult.OK).ToString());
+            saveAsDialog.ClickButton(((int)DialogResult.OK).ToString());
         }
     }
 }

@@ -21,8 +21,7 @@ namespace ContactManager.Testing
                 new PropertyCondition(AutomationElement.ControlTypeProperty, ControlType.Window),
                 new PropertyCondition(AutomationElement.AutomationIdProperty, automationId));
                
-            var window = FindFirstWithRetry(automationElement, treeScope, conditions);
-            return window;
+            return FindFirstWithRetry(automationElement, treeScope, conditions);
         }
 
         public static AutomationElement FindWindowByName(this AutomationElement automationElement, string name, TreeScope treeScope = TreeScope.Children)
@@ -31,8 +30,7 @@ namespace ContactManager.Testing
                 new PropertyCondition(AutomationElement.ControlTypeProperty, ControlType.Window),
                 new PropertyCondition(AutomationElement.NameProperty, name));
                
-            var window = FindFirstWithRetry(automationElement, treeScope, conditions);
-            return window;
+            return FindFirstWithRetry(automationElement, treeScope, conditions);
         }
 
         /// <summary>
@@ -44,8 +42,7 @@ namespace ContactManager.Testing
                 new PropertyCondition(AutomationElement.ControlTypeProperty, controlType),
                 new PropertyCondition(AutomationElement.AutomationIdProperty, automationId));
                
-            var button = automationElement.FindFirst(TreeScope.Descendants, condition);
-            return button;
+            return automationElement.FindFirst(TreeScope.Descendants, condition);
         }
 
         //Waits a bit before doing a find - sometimes the elements are not all fully created yet
@@ -55,8 +52,7 @@ namespace ContactManager.Testing
                 new PropertyCondition(AutomationElement.ControlTypeProperty, controlType),
                 new PropertyCondition(AutomationElement.AutomationIdProperty, automationId));
 
-            var element = FindFirstWithRetry(automationElement, TreeScope.Descendants, condition);
-            return element;
+            return FindFirstWithRetry(automationElement, TreeScope.Descendants, condition);
         }
 
         /// <summary>
@@ -98,11 +94,11 @@ namespace ContactManager.Testing
                 new PropertyCondition(AutomationElement.ControlTypeProperty, controlType),
                 new PropertyCondition(AutomationElement.AutomationIdProperty, automationId));
                
-            var button = FindFirstWithRetry(automationElement, TreeScope.Descendants, condition);
+            var control = FindFirstWithRetry(automationElement, TreeScope.Descendants, condition);
 
             // Fails with a null reference if the control is not found after retries or has no
             // invoke pattern.
-            InvokePattern invokePattern = button.GetCurrentPattern(InvokePattern.Pattern) as InvokePattern;
+            InvokePattern invokePattern = control.GetCurrentPattern(InvokePattern.Pattern) as InvokePattern;
             invokePattern.Invoke();
 
             return automationElement;
@@ -114,9 +110,9 @@ namespace ContactManager.Testing
                 new PropertyCondition(AutomationElement.ControlTypeProperty, controlType),
                 new PropertyCondition(AutomationElement.NameProperty, name));
                
-            var button = FindFirstWithRetry(automationElement, TreeScope.Descendants, condition);
+            var control = FindFirstWithRetry(automationElement, TreeScope.Descendants, condition);
 
-            InvokePattern invokePattern = button.GetCurrentPattern(InvokePattern.Pattern) as InvokePattern;
+            InvokePattern invokePattern = control.GetCurrentPattern(InvokePattern.Pattern) as InvokePattern;
             invokePattern.Invoke();
 
             return automationElement;

@@ -31,22 +31,20 @@ class Program
             }
         } while (!ageParsed);
 
-        int myInt = age;
-
         // Ages 0, negatives and 120 or more all reach the final else.
-        if (myInt > 0 && myInt < 18)
+        if (age > 0 && age < 18)
         {
             Console.WriteLine("You can not vote, drink or retire");
         }
-        else if (myInt >= 18 && myInt < 21)
+        else if (age >= 18 && age < 21)
         {
             Console.WriteLine("You can vote, but not drink or retire");
         }
-        else if (myInt >= 21 && myInt < 65)
+        else if (age >= 21 && age < 65)
         {
             Console.WriteLine("You can vote and drink but not retire");
         }
-        else if (myInt >= 65 && myInt < 120)
+        else if (age >= 65 && age < 120)
         {
             Console.WriteLine("You can vote, drink and   retire");
         }
@@ -59,9 +57,8 @@ class Program
         string customer = Console.ReadLine();
         Console.WriteLine("You entered: " + customer);
 
-        string myCustomerType = customer;
         // Matching is case-sensitive: "c" or " C" falls to default.
-        switch (myCustomerType)
+        switch (customer)
         {
             case "C":
                 Console.WriteLine("Customer");
